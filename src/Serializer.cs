@@ -18,11 +18,11 @@ namespace SolroNo
 		public const string InterfaceId = "04152b00-57c7-4b37-a08f-15a260a63e71";
 		public const string EventsId = "b949fdc4-0c92-428e-837d-70af0bbb72f6";
 
-		private delegate void SerializationErrorEventHandler(string errorMessage);
+		public delegate void SerializationErrorEventHandler(string errorMessage);
 
 		private SerializationErrorEventHandler SerializationErrorEvent;
 
-		private event SerializationErrorEventHandler SerializationError
+		public event SerializationErrorEventHandler SerializationError
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			[DebuggerNonUserCode]
@@ -52,8 +52,11 @@ namespace SolroNo
 			{
 				ProjectData.SetProjectError(ex);
 				string errorText = ex.ToString();
+				SerializationErrorEventHandler handler = SerializationErrorEvent;
+				if (handler != null)
+					handler(errorText);
 				ProjectData.ClearProjectError();
-				return errorText;
+				return null;
 			}
 			finally
 			{

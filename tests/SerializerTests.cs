@@ -17,9 +17,14 @@ public class SerializerTests
 	}
 
 	[Fact]
-	public void UnserializableObjectGivesErrorText()
+	public void UnserializableObjectGivesNullAndErrorEvent()
 	{
-		Assert.Contains("SerializationException", new Serializer().SerializeObject(this));
+		var serializer = new Serializer();
+		string error = null;
+		serializer.SerializationError += message => error = message;
+
+		Assert.Null(serializer.SerializeObject(this));
+		Assert.Contains("SerializationException", error);
 	}
 
 	[Fact]
