@@ -51,10 +51,9 @@ namespace SolroNo
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				string errorText = ex.ToString();
 				SerializationErrorEventHandler handler = SerializationErrorEvent;
 				if (handler != null)
-					handler(errorText);
+					handler(ex.ToString());
 				ProjectData.ClearProjectError();
 				return null;
 			}
@@ -71,8 +70,7 @@ namespace SolroNo
 			{
 				stream = new MemoryStream(Convert.FromBase64String(serializedObject));
 				BinaryFormatter deserializer = new BinaryFormatter();
-				object deserializedObject = deserializer.Deserialize(stream);
-				return deserializedObject;
+				return deserializer.Deserialize(stream);
 			}
 			catch (Exception ex)
 			{
