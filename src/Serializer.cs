@@ -10,7 +10,7 @@ using Microsoft.VisualBasic.CompilerServices;
 namespace SolroNo
 {
 	[ClassInterface(ClassInterfaceType.None)]
-	[Guid("29b9dc3c-d0b2-499c-9aac-69784d3b56b5")]
+	[Guid(Serializer.ClassId)]
 	[ComClass(Serializer.ClassId, Serializer.InterfaceId, Serializer.EventsId)]
 	public class Serializer : Serializer._Serializer
 	{
@@ -88,7 +88,7 @@ namespace SolroNo
 			}
 		}
 
-		[Guid("04152b00-57c7-4b37-a08f-15a260a63e71")]
+		[Guid(Serializer.InterfaceId)]
 		[ComVisible(true)]
 		public interface _Serializer
 		{
