@@ -13,7 +13,7 @@ public class SerializerTests
 		var back = (Hashtable)serializer.DeserializeObject(serializer.SerializeObject(table));
 
 		Assert.Equal("value", back["name"]);
-		Assert.Equal(new ArrayList { 1, "two" }, (ArrayList)back["list"]);
+		Assert.Equal(new ArrayList { 1, "two" }, back["list"]);
 	}
 
 	[Fact]
